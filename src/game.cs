@@ -21,7 +21,8 @@ public class game : MonoBehaviour
     GameObject bird;
     public Text text;
     public Text dangqin, zuigao;
-    public int dangqianshu, zuigaoshu;
+    public int dangqianshu;
+    public static int zuigaoshu;
     private void Awake()
     {
         _intance = this;
@@ -40,7 +41,7 @@ public class game : MonoBehaviour
         text.text = "当前得到分数为:" + fenshu.ToString() + "分";
         dangqin.text = fenshu.ToString();
         zuigao.text = zuigaoshu.ToString();
-        // The best score lives on this instance, so it resets whenever the scene reloads.
+        // The best score is static, like the score, so it outlives a scene reload.
         if (dangqianshu > zuigaoshu)
         {
             zuigaoshu = dangqianshu;
