@@ -131,7 +131,7 @@ public static class Example
             + $" | bird {Show(bird.transform.position)} v {Show(body.velocity)} dianji {bird.GetComponent<Animator>().GetBool("dianji")}"
             + $" | camera {Show(Camera.main.transform.position)} | fail panel {(GameObject.scene.Find(o => o.name == "shibai").activeSelf ? "shown" : "hidden")}"
             + $" | backgrounds {string.Join(", ", backgrounds)} | ground {With<chufa>().transform.position.x:0.##}"
-            + $" | timer {GameObject.Find("game").GetComponent<ll>().time:0.##} | sounds: flap {Plays<bird>(b => b.GetComponent<AudioSource>())}"
+            + $" | timer {g.GetComponent<ll>().time:0.##} | sounds: flap {Plays<bird>(b => b.GetComponent<AudioSource>())}"
             + $", score {Plays<guandaopenghzuang>(p => p.a)}, hit {Plays<siwangguanzi>(s => s.a)}, ground {Plays<music>(m => m.a)}+{Plays<music>(m => m.b)}";
     }
 
