@@ -49,7 +49,7 @@ public static class Example
                 done = Send(With<siwangguanzi>(), new Collision2D { gameObject = bird }, "OnCollisionEnter2D");
                 break;
             case "bg":
-                done = Send(GameObject.scene.Find(o => o.GetComponent<chufaqi>() != null && o.transform != game._intance.diyibj), collider, "OnTriggerEnter2D");
+                done = Send(GameObject.scene.Find(o => o.GetComponent<chufaqi>() != null && o.transform != game._instance.diyibj), collider, "OnTriggerEnter2D");
                 break;
             case "ground":
                 done = Send(With<chufa>(), collider, "OnTriggerEnter2D");
@@ -122,7 +122,7 @@ public static class Example
         {
             return "UI | dragged " + Show(With<thuzuai>().transform.position);
         }
-        var g = game._intance;
+        var g = game._instance;
         var bird = GameObject.Find("bird");
         var body = bird.GetComponent<Rigidbody2D>();
         var backgrounds = GameObject.scene.Select(o => o.GetComponent<chufaqi>()).Where(c => c != null)

@@ -28,7 +28,7 @@ public class bird : MonoBehaviour
         {
             // GetMouseButton is true while held, so holding plays the flap sound and resets upward
             // speed every frame.
-            if (game._intance.gamestate == game.gameplay && Input.GetMouseButton(0))
+            if (game._instance.gamestate == game.gameplay && Input.GetMouseButton(0))
             {
                 l.SetBool("dianji", true);
                 GetComponent<AudioSource>().Play();

@@ -10,9 +10,9 @@ public class chufaqi : MonoBehaviour
         {
             // Places this background 56 units past the current last one, then marks it as the new
             // last, so the order must stay.
-            var position = game._intance.diyibj;
+            var position = game._instance.diyibj;
             bg.transform.position= new Vector2(position.position.x+56, bg.transform.position.y);
-            game._intance.diyibj = bg;
+            game._instance.diyibj = bg;
             // Pipes are re-randomised each time their background is moved forward.
             guandao1.suijishengcheng();
             guandao2.suijishengcheng();

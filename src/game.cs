@@ -8,7 +8,7 @@ public class game : MonoBehaviour
     /// <summary>
     /// Set in Awake so other scripts can use it in their Start or later.
     /// </summary>
-    public static game _intance;
+    public static game _instance;
     public static int gamemenu = 0;
     public static int gameplay = 1;
     public static int gamesiwang = 2;
@@ -25,7 +25,7 @@ public class game : MonoBehaviour
     public static int zuigaoshu;
     private void Awake()
     {
-        _intance = this;
+        _instance = this;
         bird = GameObject.Find("bird");
     }
     // Start is called before the first frame update

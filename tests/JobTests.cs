@@ -30,7 +30,7 @@ public class JobTests
         Assert.False(Bird.GetComponent<Rigidbody2D>().simulated);
         Run("click");
         var body = Bird.GetComponent<Rigidbody2D>();
-        Assert.Equal(game.gameplay, game._intance.gamestate);
+        Assert.Equal(game.gameplay, game._instance.gamestate);
         Assert.True(body.simulated);
         Assert.Equal((10f, 0f), (body.velocity.x, body.velocity.y));
     }
@@ -53,8 +53,8 @@ public class JobTests
     public void PassScoresOnEntryAndExit()
     {
         Run("play", "click", "pass");
-        Assert.Equal("当前得到分数为:2分", game._intance.text.text);
-        Assert.Equal("2", game._intance.dangqin.text);
+        Assert.Equal("当前得到分数为:2分", game._instance.text.text);
+        Assert.Equal("2", game._instance.dangqin.text);
         Assert.Equal(1, All<guandaopenghzuang>().Sum(pipe => pipe.a.plays));
     }
 
@@ -62,8 +62,8 @@ public class JobTests
     public void BestScoreOutlivesARestart()
     {
         Run("play", "click", "pass", "hit", "play", "wait");
-        Assert.Equal("0", game._intance.dangqin.text);
-        Assert.Equal("2", game._intance.zuigao.text);
+        Assert.Equal("0", game._instance.dangqin.text);
+        Assert.Equal("2", game._instance.zuigao.text);
     }
 
     [Fact]
@@ -96,7 +96,7 @@ public class JobTests
         }
         Run("bg");
         Assert.Equal(112, behind.transform.position.x);
-        Assert.Same(behind.transform, game._intance.diyibj);
+        Assert.Same(behind.transform, game._instance.diyibj);
         Assert.All(pipes, pipe => Assert.InRange(pipe.transform.localPosition.y, 2.5f, 4f));
         Run("bg");
         Assert.Equal(168, GameObject.Find("bg1").transform.position.x);
@@ -126,7 +126,7 @@ public class JobTests
         Run("play", "click", "pass", "hit", "menu", "play");
         Assert.Equal("player", Example.scene);
         Assert.Equal(0, game.fenshu);
-        Assert.Equal(game.gamemenu, game._intance.gamestate);
+        Assert.Equal(game.gamemenu, game._instance.gamestate);
     }
 
     [Fact]
