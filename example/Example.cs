@@ -67,7 +67,7 @@ public static class Example
         if (xy.Length == 2 && float.TryParse(xy[0], out float x) && float.TryParse(xy[1], out float y))
         {
             Input.mousePosition = new Vector3(x, y, 0);
-            done = Send(With<thuzuai>(), null, "OnMouseDrag");
+            done = Send(With<tuozhuai>(), null, "OnMouseDrag");
         }
         if (!done)
         {
@@ -120,7 +120,7 @@ public static class Example
     {
         if (scene == "UI")
         {
-            return "UI | dragged " + Show(With<thuzuai>().transform.position);
+            return "UI | dragged " + Show(With<tuozhuai>().transform.position);
         }
         var g = game._instance;
         var bird = GameObject.Find("bird");
@@ -132,7 +132,7 @@ public static class Example
             + $" | camera {Show(Camera.main.transform.position)} | fail panel {(GameObject.scene.Find(o => o.name == "shibai").activeSelf ? "shown" : "hidden")}"
             + $" | backgrounds {string.Join(", ", backgrounds)} | ground {With<chufa>().transform.position.x:0.##}"
             + $" | timer {g.GetComponent<ll>().time:0.##} | sounds: flap {Plays<bird>(b => b.GetComponent<AudioSource>())}"
-            + $", score {Plays<guandaopenghzuang>(p => p.a)}, hit {Plays<siwangguanzi>(s => s.a)}, ground {Plays<music>(m => m.a)}+{Plays<music>(m => m.b)}";
+            + $", score {Plays<guandaopengzhuang>(p => p.a)}, hit {Plays<siwangguanzi>(s => s.a)}, ground {Plays<music>(m => m.a)}+{Plays<music>(m => m.b)}";
     }
 
     static int Plays<T>(Func<T, AudioSource> sound) where T : Component => GameObject.scene.Sum(o => o.GetComponent<T>() is T c ? sound(c).plays : 0);
@@ -151,7 +151,7 @@ public static class Example
         {
             new GameObject("start").AddComponent<gnmestate>();
             new GameObject("quit").AddComponent<tuiichu>();
-            new GameObject("drag").AddComponent<thuzuai>().transform.position = new Vector3(1, 1, 5);
+            new GameObject("drag").AddComponent<tuozhuai>().transform.position = new Vector3(1, 1, 5);
         }
         else
         {
@@ -203,7 +203,7 @@ public static class Example
         var pipe = new GameObject("pipe");
         pipe.transform.parent = bg.transform;
         pipe.transform.localPosition = new Vector3(x, 0, 0);
-        pipe.AddComponent<guandaopenghzuang>().a = pipe.AddComponent<AudioSource>();
+        pipe.AddComponent<guandaopengzhuang>().a = pipe.AddComponent<AudioSource>();
         var death = pipe.AddComponent<siwangguanzi>();
         death.a = pipe.AddComponent<AudioSource>();
         death.shibai = panel;

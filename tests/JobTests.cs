@@ -55,7 +55,7 @@ public class JobTests
         Run("play", "click", "pass");
         Assert.Equal("当前得到分数为:2分", game._instance.text.text);
         Assert.Equal("2", game._instance.dangqin.text);
-        Assert.Equal(1, All<guandaopenghzuang>().Sum(pipe => pipe.a.plays));
+        Assert.Equal(1, All<guandaopengzhuang>().Sum(pipe => pipe.a.plays));
     }
 
     [Fact]

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class guandaopenghzuang : MonoBehaviour
+public class guandaopengzhuang : MonoBehaviour
 {
     public AudioSource a;
     public void OnTriggerEnter2D(Collider2D collision)

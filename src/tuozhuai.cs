@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class thuzuai : MonoBehaviour
+public class tuozhuai : MonoBehaviour
 {
     public System.Action Drag;
     private void OnEnable()
