@@ -55,7 +55,7 @@ public static class Example
                 done = Send(With<chufa>(), collider, "OnTriggerEnter2D");
                 break;
             case "play":
-                done = Press<gnmestate>(button => button.ll());
+                done = Press<gamestart>(button => button.ll());
                 break;
             case "menu":
                 done = Press<tuichu>(button => button.ll());
@@ -149,7 +149,7 @@ public static class Example
         camera.transform.position = new Vector3(0, 0, -10);
         if (scene == "UI")
         {
-            new GameObject("start").AddComponent<gnmestate>();
+            new GameObject("start").AddComponent<gamestart>();
             new GameObject("quit").AddComponent<tuiichu>();
             new GameObject("drag").AddComponent<tuozhuai>().transform.position = new Vector3(1, 1, 5);
         }
@@ -169,7 +169,7 @@ public static class Example
             g.zuigao = g.gameObject.AddComponent<Text>();
             g.gameObject.AddComponent<ll>();
             var panel = new GameObject("shibai");
-            panel.AddComponent<gnmestate>();
+            panel.AddComponent<gamestart>();
             panel.AddComponent<tuichu>();
             panel.AddComponent<tuiichu>();
             panel.SetActive(false);

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public class gnmestate : MonoBehaviour
+public class gamestart : MonoBehaviour
 {
     public void ll()
     {
