@@ -131,7 +131,7 @@ public static class Example
             + $" | bird {Show(bird.transform.position)} v {Show(body.velocity)} dianji {bird.GetComponent<Animator>().GetBool("dianji")}"
             + $" | camera {Show(Camera.main.transform.position)} | fail panel {(GameObject.scene.Find(o => o.name == "shibai").activeSelf ? "shown" : "hidden")}"
             + $" | backgrounds {string.Join(", ", backgrounds)} | ground {With<chufa>().transform.position.x:0.##}"
-            + $" | timer {g.GetComponent<ll>().time:0.##} | sounds: flap {Plays<bird>(b => b.GetComponent<AudioSource>())}"
+            + $" | timer {g.GetComponent<jishiqi>().time:0.##} | sounds: flap {Plays<bird>(b => b.GetComponent<AudioSource>())}"
             + $", score {Plays<guandaopengzhuang>(p => p.a)}, hit {Plays<siwangguanzi>(s => s.a)}, ground {Plays<music>(m => m.a)}+{Plays<music>(m => m.b)}";
     }
 
@@ -167,7 +167,7 @@ public static class Example
             g.text = g.gameObject.AddComponent<Text>();
             g.dangqin = g.gameObject.AddComponent<Text>();
             g.zuigao = g.gameObject.AddComponent<Text>();
-            g.gameObject.AddComponent<ll>();
+            g.gameObject.AddComponent<jishiqi>();
             var panel = new GameObject("shibai");
             panel.AddComponent<gamestart>();
             panel.AddComponent<tuichu>();

@@ -167,7 +167,7 @@ public class JobTests
     public void TimerGrowsByDeltaTime()
     {
         Run("play", "wait", "wait");
-        Assert.Equal(0.04f, GameObject.Find("game").GetComponent<ll>().time, 5);
+        Assert.Equal(0.04f, GameObject.Find("game").GetComponent<jishiqi>().time, 5);
     }
 
     [Fact]

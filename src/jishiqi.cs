@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ll : MonoBehaviour
+public class jishiqi : MonoBehaviour
 {
     public int l;
     public float timer = 1f;
