@@ -32,8 +32,8 @@ public class bird : MonoBehaviour
             {
                 l.SetBool("dianji", true);
                 GetComponent<AudioSource>().Play();
-                Vector2 a = GetComponent<Rigidbody2D>().velocity;
-                GetComponent<Rigidbody2D>().velocity = new Vector2(a.x, 15);
+                Vector2 velocity = GetComponent<Rigidbody2D>().velocity;
+                GetComponent<Rigidbody2D>().velocity = new Vector2(velocity.x, 15);
             }
         }
     }

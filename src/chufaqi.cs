@@ -10,8 +10,7 @@ public class chufaqi : MonoBehaviour
         {
             // Places this background 56 units past the current last one, then marks it as the new
             // last, so the order must stay.
-            var position = game._instance.diyibj;
-            bg.transform.position= new Vector2(position.position.x+56, bg.transform.position.y);
+            bg.transform.position= new Vector2(game._instance.diyibj.position.x+56, bg.transform.position.y);
             game._instance.diyibj = bg;
             // Pipes are re-randomised each time their background is moved forward.
             guandao1.suijishengcheng();
